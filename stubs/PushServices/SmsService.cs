@@ -41,8 +41,7 @@ namespace PushServices
         public int SendEmail(Guid projectId, string recipients, string content, DateTime? sendDate)
         {
             if (string.IsNullOrEmpty(recipients) || string.IsNullOrEmpty(content)) return 0;
-            var to = recipients.Split(new[] { ';', ',' }, StringSplitOptions.RemoveEmptyEntries)
-                .Select(r => r.Trim()).Where(r => r.Length > 0).ToList();
+            var to = recipients.Split(';', ',').Select(r => r.Trim()).Where(r => r.Length > 0).ToList();
             mails.AddRange(to.Select(r => projectId + " " + r + ": " + content));
             return to.Count;
         }

@@ -19,6 +19,12 @@ namespace PushServices
         private readonly Dictionary<string, WechaConfig> accounts = new Dictionary<string, WechaConfig>();
         private readonly List<WechatMsgModel> messages = new List<WechatMsgModel>();
 
+        private WechaConfig Find(string originalid)
+        {
+            WechaConfig account;
+            return originalid != null && accounts.TryGetValue(originalid, out account) ? account : null;
+        }
+
         public int Edit_WeChat_Account(Guid id, string name, string originalId, string appId, string appSecret, string token)
         {
             if (string.IsNullOrEmpty(originalId) || string.IsNullOrEmpty(appId)) return 0;
@@ -28,7 +34,7 @@ namespace PushServices
 
         public ResultHelperOfGuid Send_TempLete_Msg(string touser, string template_id_short, string templeteid, string originalid, string data, string url)
         {
-            if (originalid == null || !accounts.ContainsKey(originalid))
+            if (Find(originalid) == null)
                 return new ResultHelperOfGuid { Success = false, Message = "unknown account: " + originalid };
             if (string.IsNullOrEmpty(touser))
                 return new ResultHelperOfGuid { Success = false, Message = "touser is empty" };
@@ -38,8 +44,8 @@ namespace PushServices
 
         public string Sign(string url, string originalid)
         {
-            WechaConfig account;
-            if (originalid == null || !accounts.TryGetValue(originalid, out account)) return "";
+            WechaConfig account = Find(originalid);
+            if (account == null) return "";
             long timestamp = DateTimeHelper.GetCurrentTimestamp();
             string nonceStr = Guid.NewGuid().ToString("N");
             string text = "jsapi_ticket=" + account.Token + "&noncestr=" + nonceStr + "&timestamp=" + timestamp + "&url=" + url;
@@ -52,8 +58,8 @@ namespace PushServices
 
         public string Get_UserInfo_BY_Original_And_Code(string originalid, string code)
         {
-            WechaConfig account;
-            if (string.IsNullOrEmpty(code) || originalid == null || !accounts.TryGetValue(originalid, out account)) return "";
+            WechaConfig account = Find(originalid);
+            if (account == null || string.IsNullOrEmpty(code)) return "";
             return new { openid = MD5Helper.getMd5Hash(account.AppID + code) }.ToJson();
         }
 
