@@ -70,6 +70,16 @@ namespace PushPlatform.Common.Tests
         }
 
         [Fact]
+        public void ScheduledSmsWaitsUntilSentForWait()
+        {
+            Guid project = Guid.NewGuid();
+            Assert.Equal(1, sms.SendMessage(project, "13800000001", "Your code is 731904", DateTime.Now.AddHours(1)));
+            Assert.False(sms.ValidateMessage(project, "13800000001", "731904"));
+            Assert.Equal(1, sms.SendMessageForWait(project));
+            Assert.True(sms.ValidateMessage(project, "13800000001", "731904"));
+        }
+
+        [Fact]
         public void EmailIsKeptPerRecipient()
         {
             Assert.Equal(3, sms.SendEmail(Guid.NewGuid(), "a@example.org;b@example.org,c@example.org", "Visit tomorrow", null));
@@ -81,6 +91,14 @@ namespace PushPlatform.Common.Tests
             string answer = sms.pushMessageToApp(Guid.NewGuid(), new[] { "android", "ios" }, 1, "Visit", "Tomorrow at 9", "{}");
             Assert.StartsWith("ok", answer);
             Assert.Contains("2", answer);
+        }
+
+        [Fact]
+        public void ListAndSinglePushReachTheirClients()
+        {
+            Assert.Contains("2", sms.PushMessageToList(Guid.NewGuid(), new[] { "android" }, new[] { "c1", "c2" }, 1, "Visit", "Tomorrow", "{}"));
+            Assert.StartsWith("ok", sms.PushMessageToSingle(Guid.NewGuid(), new[] { "ios" }, "c1", 1, "Visit", "Tomorrow", "{}"));
+            Assert.StartsWith("error", sms.PushMessageToSingle(Guid.NewGuid(), new[] { "ios" }, "", 1, "Visit", "Tomorrow", "{}"));
         }
 
         [Fact]
