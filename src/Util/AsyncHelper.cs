@@ -5,14 +5,14 @@ namespace PushPlatform.Common.Util
 {
     public static class AsyncHelper
     {
-        public static async void RunAsync(Action function, Action callback)
+        public static async Task RunAsync(Action function, Action callback)
         {
             Func<Task> taskFunc = () => Task.Run(() => { function(); });
             await taskFunc();
             if (callback != null) callback();
         }
 
-        public static async void RunAsync<TResult>(Func<TResult> function, Action<TResult> callback)
+        public static async Task RunAsync<TResult>(Func<TResult> function, Action<TResult> callback)
         {
             Func<Task<TResult>> taskFunc = () => Task.Run(() => { return function(); });
             TResult rlt = await taskFunc();

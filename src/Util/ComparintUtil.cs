@@ -19,9 +19,9 @@ namespace PushPlatform.Common.Util
 
         bool IEqualityComparer<T>.Equals(T x, T y)
         {
-            if (x == null && y == null)
+            if (x == null || y == null)
             {
-                return false;
+                return x == y;
             }
             if (comparintFiledName.Length == 0)
             {
@@ -47,8 +47,8 @@ namespace PushPlatform.Common.Util
 
                     eq = eq && xgett != null
                         && ygett != null
-                        && xgett.GetValue(x, null).ToString()
-                        .Equals(ygett.GetValue(y, null).ToString());
+                        && Convert.ToString(xgett.GetValue(x, null))
+                        .Equals(Convert.ToString(ygett.GetValue(y, null)));
                 }
                 return eq;
             }

@@ -99,7 +99,7 @@ namespace PushPlatform.Common.Util
         /// <returns></returns>
         public static DateTime? GetBirthDayById_Card(string id_card)
         {
-            var result = id_card.Substring(6, 8).Insert(4, "-").Insert(7, "-");
+            var result = (id_card.Length == 15 ? "19" + id_card.Substring(6, 6) : id_card.Substring(6, 8)).Insert(4, "-").Insert(7, "-");
             DateTime time = new DateTime();
             if (DateTime.TryParse(result,out time))
                 return time;

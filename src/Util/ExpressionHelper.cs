@@ -36,9 +36,9 @@ namespace PushPlatform.Common.Util
 
             if (result.Errors.Count > 0)
             {
-                string message = "Expression(" + expression + "): /n";
+                string message = "Expression(" + expression + "): \n";
                 foreach (CompilerError error in result.Errors)
-                    message = message + error.ToString() + "/n";
+                    message = message + error.ToString() + "\n";
 
                 throw new Exception(message);
             }
@@ -52,7 +52,7 @@ namespace PushPlatform.Common.Util
         /// <returns></returns>
         public Double Calculate()
         {
-            return (Double)method.Invoke(instance,new Object[0]);
+            return Convert.ToDouble(method.Invoke(instance,new Object[0]));
         }
         /// <summary>
         /// 判断

@@ -109,7 +109,7 @@ namespace PushPlatform.Common.Util
             }
             catch (Exception)
             {
-                return str;
+                throw;
             }
             finally
             {
@@ -129,8 +129,8 @@ namespace PushPlatform.Common.Util
             var source = new DirectoryInfo(srcDir);
             var target = new DirectoryInfo(tgtDir);
 
-            var sourcePath = source.FullName.TrimEnd('\\') + @"\";
-            var targetPath = target.FullName.TrimEnd('\\') + @"\";
+            var sourcePath = source.FullName.TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar;
+            var targetPath = target.FullName.TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar;
             if (targetPath.StartsWith(sourcePath, StringComparison.CurrentCultureIgnoreCase))
             {
                 throw new Exception("父目录不能拷贝到子目录！");

@@ -76,7 +76,7 @@ namespace PushPlatform.Common.Util
 
                 using (System.Net.HttpWebResponse respResult = (System.Net.HttpWebResponse)httpRequest.GetResponse())
                 {
-                    while (respResult.StatusCode != HttpStatusCode.OK)
+                    if (respResult.StatusCode != HttpStatusCode.OK)
                     {
                         System.Threading.Thread.Sleep(500);
                     }
@@ -87,9 +87,9 @@ namespace PushPlatform.Common.Util
                     streamResult.Dispose();
                 }
             }
-            catch (Exception ex)
+            catch (Exception)
             {
-                ResponseStr = ex.Message;
+                throw;
             }
             return ResponseStr;
         }
@@ -153,7 +153,7 @@ namespace PushPlatform.Common.Util
 
                 if (Regex.IsMatch(url, "^https://"))
                 {
-                    ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls;
+                    ServicePointManager.SecurityProtocol = SecurityProtocolType.SystemDefault;
                     ServicePointManager.ServerCertificateValidationCallback = CheckValidationResult;
                 }
 
@@ -193,6 +193,7 @@ namespace PushPlatform.Common.Util
             long startPos = 0;
 
             System.IO.FileStream fs;
+            System.IO.Stream myStream = null;
             // 打开已下载文件，如果不存在，则创建文件
             if (System.IO.File.Exists(strFileName))
             {
@@ -211,9 +212,12 @@ namespace PushPlatform.Common.Util
                 // 打开网络连接
                 System.Net.HttpWebRequest myRequest = (System.Net.HttpWebRequest)System.Net.HttpWebRequest.Create(url);
                 if (startPos > 0)
-                    myRequest.AddRange((int)startPos);//设置Range值,与上面的writer.Seek用意相同,是为了定义远程文件读取位置
+                    myRequest.AddRange(startPos);//设置Range值,与上面的writer.Seek用意相同,是为了定义远程文件读取位置
 
-                System.IO.Stream myStream = myRequest.GetResponse().GetResponseStream();
+                System.Net.HttpWebResponse myResponse = (System.Net.HttpWebResponse)myRequest.GetResponse();
+                if (myResponse.StatusCode != System.Net.HttpStatusCode.PartialContent)
+                    fs.SetLength(0);//服务器未按Range返回时是整个文件,从头写入
+                myStream = myResponse.GetResponseStream();
 
                 byte[] btContent = new byte[512];
                 int intSize = 0;
@@ -232,6 +236,7 @@ namespace PushPlatform.Common.Util
             catch (Exception)
             {
                 fs.Close();
+                if (myStream != null) myStream.Close();
                 flag = false;
             }
             return flag;
@@ -246,10 +251,10 @@ namespace PushPlatform.Common.Util
             foreach (PropertyInfo p in properties)
             {
                 string key = p.Name;
-                string value = p.GetValue(obj, null).ToString().Trim();
-                str += key + "=" + value + "&";
+                string value = Convert.ToString(p.GetValue(obj, null)).Trim();
+                str += HttpUtility.UrlEncode(key) + "=" + HttpUtility.UrlEncode(value) + "&";
             }
-            str = str.Remove(str.LastIndexOf('&'), 1);
+            str = str.TrimEnd('&');
 
             return str;
         }

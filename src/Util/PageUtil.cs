@@ -22,7 +22,7 @@ namespace PushPlatform.Common.Util
             {
                 // Keys are lower-cased so GetPageUrl can find and overwrite "pageindex" whatever
                 // case the request used.
-                dic.Add(key.ToLower(), HttpContext.Current.Request.QueryString[key]);
+                if (key != null) dic[key.ToLower()] = HttpContext.Current.Request.QueryString[key];
             }
             // Rounded up so a partial last page counts: 21 records at 10 per page give 3 pages.
             int pageCount = (int)Math.Ceiling((double)recordCount / (double)pageSize);
@@ -91,9 +91,9 @@ namespace PushPlatform.Common.Util
                 {
                     actived = "class=\"active\"";
                 }
-                // Once index passes 5, the first number of the window is dropped; with index 10 of
-                // 20 the bar shows 7 to 14.
-                if (index > 5 && i == beginPage) continue;
+                // With more than 9 pages, once index passes 5, the first number of the window is
+                // dropped; with index 10 of 20 the bar shows 7 to 14.
+                if (pageCount > 9 && index > 5 && i == beginPage) continue;
                 // The href ends in a space before the closing quote; markup or scripts that read
                 // href see that space.
                 sb.AppendLine("<li " + actived + "><a href=\"" + GetPageUrl(i, dic) + " \"  myPageIndex=\"" + i + "\" >" + i + "</a></li>");
@@ -127,7 +127,7 @@ namespace PushPlatform.Common.Util
             Dictionary<string, string> dic = new Dictionary<string, string>();
             foreach (string key in HttpContext.Current.Request.QueryString.AllKeys)
             {
-                dic.Add(key.ToLower(), HttpContext.Current.Request.QueryString[key]);
+                if (key != null) dic[key.ToLower()] = HttpContext.Current.Request.QueryString[key];
             }
             int pageCount = (int)Math.Ceiling((double)recordCount / (double)pageSize);
             // With 0 records pageCount is 0 and index ends up 0, which turns off both previous and
@@ -202,21 +202,19 @@ namespace PushPlatform.Common.Util
                 {
                     actived = "class=\"active\"";
                 }
-                if (index > 5 && i == beginPage) continue;
+                if (pageCount > 9 && index > 5 && i == beginPage) continue;
                 sb.AppendLine("<li " + actived + "><a href=\"" + GetPageUrl(i, dic) + " \"  myPageIndex=\"" + i + "\" >" + i + "</a></li>");
             }
 
             //下一页
             int nextPageIndex = index < pageCount ? index + 1 : index;
-            // Jumps forward ten pages; with 30 pages, index 15 goes to 25, and index 20 or more
+            // Jumps forward ten pages; with 30 pages, index 15 goes to 25, and index 21 or more
             // disables the button.
             int nextFiveIndex = index < (pageCount - 10) ? index + 10 : pageCount;
             if (index < pageCount)
             {
                 sb.AppendLine("<li><a href=\"" + GetPageUrl(nextPageIndex, dic) + "\"   myPageIndex=\"" + nextPageIndex + "\" ><i class=\"fa fa-angle-right\"></i></a></li>");
-                // The strict comparison means index 20 of 30 already disables the jump, though
-                // page 30 would still be reachable.
-                if (index < (pageCount - 10))
+                if (index <= (pageCount - 10))
                 {
                     sb.AppendLine("<li><a href=\"" + GetPageUrl(nextFiveIndex, dic) + "\"   myPageIndex=\"" + nextFiveIndex + "\" ><i class=\"fa fa-angle-right\"></i><i class=\"fa fa-angle-right\"></i></a></li>");
                 }
@@ -249,7 +247,7 @@ namespace PushPlatform.Common.Util
             Dictionary<string, string> dic = new Dictionary<string, string>();
             foreach (string key in HttpContext.Current.Request.QueryString.AllKeys)
             {
-                dic.Add(key.ToLower(), HttpContext.Current.Request.QueryString[key]);
+                if (key != null) dic[key.ToLower()] = HttpContext.Current.Request.QueryString[key];
             }
             int pageCount = (int)Math.Ceiling((double)recordCount / (double)pageSize);
             if (index > pageCount) index = pageCount;
@@ -316,7 +314,7 @@ namespace PushPlatform.Common.Util
                 {
                     actived = "class=\"active\"";
                 }
-                if (index > 5 && i == beginPage) continue;
+                if (pageCount > 9 && index > 5 && i == beginPage) continue;
                 sb.AppendLine("<li " + actived + "><a href=\"" + GetPageUrl(i, dic) + " \"  myPageIndex=\"" + i + "\" >" + i + "</a></li>");
             }
 
@@ -326,7 +324,7 @@ namespace PushPlatform.Common.Util
             if (index < pageCount)
             {
                 sb.AppendLine("<li><a href=\"" + GetPageUrl(nextPageIndex, dic) + "\"   myPageIndex=\"" + nextPageIndex + "\" ><i class=\"fa fa-angle-right\"></i></a></li>");
-                if (index < (pageCount - 10))
+                if (index <= (pageCount - 10))
                 {
                     sb.AppendLine("<li><a href=\"" + GetPageUrl(nextFiveIndex, dic) + "\"   myPageIndex=\"" + nextFiveIndex + "\" ><i class=\"fa fa-angle-right\"></i><i class=\"fa fa-angle-right\"></i></a></li>");
                 }
@@ -364,7 +362,7 @@ namespace PushPlatform.Common.Util
             Dictionary<string, string> dic = new Dictionary<string, string>();
             foreach (string key in HttpContext.Current.Request.QueryString.AllKeys)
             {
-                dic.Add(key.ToLower(), HttpContext.Current.Request.QueryString[key]);
+                if (key != null) dic[key.ToLower()] = HttpContext.Current.Request.QueryString[key];
             }
             int pageCount = (int)Math.Ceiling((double)recordCount / (double)pageSize);
             if (index > pageCount) index = pageCount;
@@ -425,7 +423,7 @@ namespace PushPlatform.Common.Util
                 {
                     actived = "class=\"active\"";
                 }
-                if (index > 5 && i == beginPage) continue;
+                if (pageCount > 9 && index > 5 && i == beginPage) continue;
                 sb.AppendLine("<li " + actived + "><a href=\"javascript:void(0);\" onclick=\"Paging(" + (i) + ")\"  myPageIndex=\"" + i + "\" >" + i + "</a></li>");
             }
 
@@ -459,7 +457,7 @@ namespace PushPlatform.Common.Util
             Dictionary<string, string> dic = new Dictionary<string, string>();
             foreach (string key in HttpContext.Current.Request.QueryString.AllKeys)
             {
-                dic.Add(key.ToLower(), HttpContext.Current.Request.QueryString[key]);
+                if (key != null) dic[key.ToLower()] = HttpContext.Current.Request.QueryString[key];
             }
             int pageCount = (int)Math.Ceiling((double)recordCount / (double)pageSize);
             if (index > pageCount) index = pageCount;
@@ -521,7 +519,7 @@ namespace PushPlatform.Common.Util
                 {
                     actived = "class=\"active\"";
                 }
-                if (index > 5 && i == beginPage) continue;
+                if (pageCount > 9 && index > 5 && i == beginPage) continue;
                 sb.AppendLine("<li " + actived + "><a href=\"javascript:void(0);\" onclick=\"Paging(" + (i) + ",'" + searchUrl + "','" + formID + "','" + modalID + "')\"  myPageIndex=\"" + i + "\" >" + i + "</a></li>");
             }
 

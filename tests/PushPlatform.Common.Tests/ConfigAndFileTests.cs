@@ -39,6 +39,7 @@ namespace PushPlatform.Common.Tests
             string copy = Path.Combine(root, "copy");
             FileUtil.CopyDirectory(src, copy);
             Assert.Equal("AB", FileUtil.ReadFile(Path.Combine(copy, "sub", "b.txt")));
+            Assert.Equal("父目录不能拷贝到子目录！", Assert.Throws<Exception>(() => FileUtil.CopyDirectory(src, Path.Combine(src, "inner"))).Message);
 
             string merged = Path.Combine(root, "merged");
             FileUtil.WriteFile(Path.Combine(merged, "a.txt"), "kept");

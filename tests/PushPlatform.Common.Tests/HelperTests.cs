@@ -14,11 +14,12 @@ namespace PushPlatform.Common.Tests
         {
             int ran = 0;
             var done = new TaskCompletionSource<int>();
-            AsyncHelper.RunAsync(() => { ran = 1; }, () => done.SetResult(ran));
+            await AsyncHelper.RunAsync(() => { ran = 1; }, () => done.SetResult(ran));
             var result = new TaskCompletionSource<int>();
-            AsyncHelper.RunAsync(() => 6 * 7, r => result.SetResult(r));
+            await AsyncHelper.RunAsync(() => 6 * 7, r => result.SetResult(r));
             Assert.Equal(1, await done.Task);
             Assert.Equal(42, await result.Task);
+            await Assert.ThrowsAsync<InvalidOperationException>(() => AsyncHelper.RunAsync(() => { throw new InvalidOperationException(); }, null));
         }
 
         [Fact]
@@ -70,6 +71,7 @@ namespace PushPlatform.Common.Tests
             Assert.Equal(2, list.Distinct(new ComparintUtil<Patient>("Name")).Count());
             Assert.Equal(3, list.Distinct(new ComparintUtil<Patient>("Age", "Name")).Count());
             Assert.Equal(2, new[] { a, a, new Patient { Name = "Li", Age = 40 } }.Distinct(new ComparintUtil<Patient>()).Count());
+            Assert.Equal(2, new[] { a, new Patient { Age = 1 }, new Patient { Age = 2 } }.Distinct(new ComparintUtil<Patient>("Name")).Count());
         }
 
         [Fact]

@@ -6,12 +6,14 @@ namespace PushPlatform.Common.Tests
     using System.Net;
     using System.Text;
     using System.Threading;
+    using System.Threading.Tasks;
     using PushPlatform.Common.Util;
     using Xunit;
 
     /// <summary>
-    /// An HttpListener on a free loopback port: /file serves a fixed text honouring Range, any
-    /// other path echoes the method, query string and body.
+    /// An HttpListener on a free loopback port: /file serves a fixed text honouring Range, /whole
+    /// the same text ignoring Range, any other path echoes the method, query string and body, with
+    /// status 201 on /created.
     /// </summary>
     public class HttpHelperTests : IDisposable
     {
@@ -33,9 +35,9 @@ namespace PushPlatform.Common.Tests
                 HttpListenerContext context;
                 try { context = listener.GetContext(); } catch (Exception) { return; }
                 byte[] reply;
-                if (context.Request.Url.AbsolutePath == "/file")
+                if (context.Request.Url.AbsolutePath == "/file" || context.Request.Url.AbsolutePath == "/whole")
                 {
-                    string range = context.Request.Headers["Range"];
+                    string range = context.Request.Url.AbsolutePath == "/file" ? context.Request.Headers["Range"] : null;
                     int from = range == null ? 0 : int.Parse(range.Substring(6).TrimEnd('-'));
                     if (from > 0) context.Response.StatusCode = 206;
                     reply = Encoding.UTF8.GetBytes(FileText.Substring(from));
@@ -43,6 +45,7 @@ namespace PushPlatform.Common.Tests
                 else
                 {
                     string body = new StreamReader(context.Request.InputStream).ReadToEnd();
+                    if (context.Request.Url.AbsolutePath == "/created") context.Response.StatusCode = 201;
                     reply = Encoding.UTF8.GetBytes(context.Request.HttpMethod + "|" + context.Request.Url.Query + "|" + body);
                 }
                 context.Response.OutputStream.Write(reply, 0, reply.Length);
@@ -55,13 +58,15 @@ namespace PushPlatform.Common.Tests
             listener.Close();
         }
 
-        [Fact]
-        public void GetAndPostSendTheObjectsProperties()
+        [Fact(Timeout = 20000)]
+        public async Task GetAndPostSendTheObjectsProperties()
         {
             var http = HttpHelper.Instance();
             Assert.Equal("GET|?a=1&b=x|", http.GetResponse(url + "echo", new { a = 1, b = "x" }, null));
             Assert.Equal("POST||a=1&b=x", http.GetResponse(url + "echo", new { a = 1, b = " x " }, "post"));
-            Assert.Equal("url can not by empty", http.GetResponse("", null, "GET"));
+            Assert.Equal("GET|?a=&b=x+y%26z|", http.GetResponse(url + "echo", new { a = (string)null, b = "x y&z" }, null));
+            Assert.Equal("POST||", await Task.Run(() => http.GetResponse(url + "created", null, "POST")));
+            Assert.Equal("url can not by empty", Assert.Throws<Exception>(() => http.GetResponse("", null, "GET")).Message);
         }
 
         [Fact]
@@ -72,6 +77,10 @@ namespace PushPlatform.Common.Tests
             Assert.StartsWith("POST||--", answer);
             Assert.Contains("name=\"owner\"\r\n\r\nli\r\n", answer);
             Assert.Contains("name=\"fileName\"; filename=\"a.txt\"\r\nContent-Type: application/octet-stream\r\n\r\nfile body\r\n--", answer);
+
+            string https = "https://127.0.0.1:" + PushServicesFixture.FreePort() + "/upload";
+            Assert.ThrowsAny<WebException>(() => HttpHelper.Instance().HttpUploadFile(https, "a.txt", new MemoryStream(), null, Encoding.UTF8));
+            Assert.Equal(SecurityProtocolType.SystemDefault, ServicePointManager.SecurityProtocol);
         }
 
         [Fact]
@@ -82,6 +91,9 @@ namespace PushPlatform.Common.Tests
             {
                 File.WriteAllText(path, FileText.Substring(0, 10));
                 Assert.True(HttpHelper.Instance().DeownloadFile(url + "file", path));
+                Assert.Equal(FileText, File.ReadAllText(path));
+                File.WriteAllText(path, FileText.Substring(0, 10));
+                Assert.True(HttpHelper.Instance().DeownloadFile(url + "whole", path));
                 Assert.Equal(FileText, File.ReadAllText(path));
 
                 string refused = "http://127.0.0.1:" + PushServicesFixture.FreePort() + "/file";

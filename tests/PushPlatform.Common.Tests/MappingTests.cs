@@ -2,6 +2,7 @@ namespace PushPlatform.Common.Tests
 {
     using System.Collections.Generic;
     using LANTALIA.Common;
+    using PushPlatform.Common.Enumerate;
     using Xunit;
 
     public class MappingTests
@@ -17,6 +18,10 @@ namespace PushPlatform.Common.Tests
             Assert.Equal(70, view.Weight);
             Assert.Equal("", view.Note);
             Assert.Null(bind.PopulateEntityFromOther<PatientView, Patient>(null));
+
+            var push = bind.PopulateEntityFromOther<PatientPush, Patient>(new Patient { Target = 2 });
+            Assert.Equal(0, push.Weight);
+            Assert.Equal(PushTarget.患者, push.Target);
         }
 
         [Fact]

@@ -1,6 +1,7 @@
 namespace PushPlatform.Common.Tests
 {
     using System;
+    using PushPlatform.Common.Enumerate;
 
     [Serializable]
     public class Patient
@@ -13,6 +14,7 @@ namespace PushPlatform.Common.Tests
         public decimal Fee { get; set; }
         public string CreateTime { get; set; }
         public Address Home { get; set; }
+        public int Target { get; set; }
     }
 
     [Serializable]
@@ -27,5 +29,11 @@ namespace PushPlatform.Common.Tests
         public string Age { get; set; }
         public int? Weight { get; set; }
         public string Note { get; set; }
+    }
+
+    public class PatientPush
+    {
+        public int Weight { get; set; }
+        public PushTarget Target { get; set; }
     }
 }

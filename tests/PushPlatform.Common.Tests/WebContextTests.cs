@@ -38,6 +38,7 @@ namespace PushPlatform.Common.Tests
             for (int i = 1; i <= 20; i++)
                 Assert.Equal(i >= 7 && i <= 14, bar.Contains("myPageIndex=\"" + i + "\" >" + i + "<"));
             Assert.Equal("", InRequest("list.aspx", "", () => PageUtil.PageUrl(10, 1, 10)));
+            Assert.Contains("?name=a&pageindex=1\"", InRequest("list.aspx", "top&Name=a", () => PageUtil.PageUrl(20, 2, 10)));
         }
 
         [Fact]
@@ -49,7 +50,7 @@ namespace PushPlatform.Common.Tests
             Assert.Contains("共30页，300条数据", bar);
             Assert.Contains("共1页，5条数据", InRequest("list.aspx", "", () => PageUtil.PageUrl_Web(5, 1, 10)));
 
-            string input = InRequest("list.aspx", "", () => PageUtil.PageUrl_Web_InputPage(300, 20, 10));
+            string input = InRequest("list.aspx", "", () => PageUtil.PageUrl_Web_InputPage(300, 21, 10));
             Assert.Contains("<li class=\"disabled\"><a href=\"#\"><i class=\"fa fa-angle-right\"></i><i", input);
             Assert.Contains("locationPath=\"", input);
             Assert.Contains("pageindex=1\" class=\"btn btn-white\">确定", input);

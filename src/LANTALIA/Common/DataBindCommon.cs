@@ -41,11 +41,13 @@ namespace LANTALIA.Common
                         {
                             te.SetValue(entity, pp.GetValue(source, null));
                         }
-                        else
+                        else if (pp.GetValue(source, null) != null)
                         {
                             te.SetValue(
                                 entity,
-                                Convert.ChangeType(
+                                te.PropertyType.IsEnum
+                                    ? Enum.ToObject(te.PropertyType, pp.GetValue(source, null))
+                                    : Convert.ChangeType(
                                     pp.GetValue(source, null), te.PropertyType),
                                 null);
                         }
