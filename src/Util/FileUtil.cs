@@ -107,10 +107,6 @@ namespace PushPlatform.Common.Util
             {
                 str = sr.ReadToEnd();
             }
-            catch (Exception)
-            {
-                throw;
-            }
             finally
             {
                 sr.Close();

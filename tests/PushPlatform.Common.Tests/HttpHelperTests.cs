@@ -35,9 +35,10 @@ namespace PushPlatform.Common.Tests
                 HttpListenerContext context;
                 try { context = listener.GetContext(); } catch (Exception) { return; }
                 byte[] reply;
-                if (context.Request.Url.AbsolutePath == "/file" || context.Request.Url.AbsolutePath == "/whole")
+                string path = context.Request.Url.AbsolutePath;
+                if (path == "/file" || path == "/whole")
                 {
-                    string range = context.Request.Url.AbsolutePath == "/file" ? context.Request.Headers["Range"] : null;
+                    string range = path == "/file" ? context.Request.Headers["Range"] : null;
                     int from = range == null ? 0 : int.Parse(range.Substring(6).TrimEnd('-'));
                     if (from > 0) context.Response.StatusCode = 206;
                     reply = Encoding.UTF8.GetBytes(FileText.Substring(from));
@@ -45,7 +46,7 @@ namespace PushPlatform.Common.Tests
                 else
                 {
                     string body = new StreamReader(context.Request.InputStream).ReadToEnd();
-                    if (context.Request.Url.AbsolutePath == "/created") context.Response.StatusCode = 201;
+                    if (path == "/created") context.Response.StatusCode = 201;
                     reply = Encoding.UTF8.GetBytes(context.Request.HttpMethod + "|" + context.Request.Url.Query + "|" + body);
                 }
                 context.Response.OutputStream.Write(reply, 0, reply.Length);

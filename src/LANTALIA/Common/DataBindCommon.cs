@@ -37,18 +37,19 @@ namespace LANTALIA.Common
                 {
                     if (pp.Name == te.Name)
                     {
+                        object value = pp.GetValue(source, null);
                         if (te.PropertyType.Name.Contains("Nullable"))
                         {
-                            te.SetValue(entity, pp.GetValue(source, null));
+                            te.SetValue(entity, value);
                         }
-                        else if (pp.GetValue(source, null) != null)
+                        else if (value != null)
                         {
                             te.SetValue(
                                 entity,
                                 te.PropertyType.IsEnum
-                                    ? Enum.ToObject(te.PropertyType, pp.GetValue(source, null))
+                                    ? Enum.ToObject(te.PropertyType, value)
                                     : Convert.ChangeType(
-                                    pp.GetValue(source, null), te.PropertyType),
+                                    value, te.PropertyType),
                                 null);
                         }
                         break;
