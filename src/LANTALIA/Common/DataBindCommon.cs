@@ -48,8 +48,7 @@ namespace LANTALIA.Common
                                 entity,
                                 te.PropertyType.IsEnum
                                     ? Enum.ToObject(te.PropertyType, value)
-                                    : Convert.ChangeType(
-                                    value, te.PropertyType),
+                                    : Convert.ChangeType(value, te.PropertyType),
                                 null);
                         }
                         break;
