@@ -12,13 +12,11 @@ namespace PushPlatform.Common.Tests
         [Fact(Timeout = 10000)]
         public async Task AsyncHelperReachesBothCallbacks()
         {
-            int ran = 0;
-            var done = new TaskCompletionSource<int>();
-            await AsyncHelper.RunAsync(() => { ran = 1; }, () => done.SetResult(ran));
-            var result = new TaskCompletionSource<int>();
-            await AsyncHelper.RunAsync(() => 6 * 7, r => result.SetResult(r));
-            Assert.Equal(1, await done.Task);
-            Assert.Equal(42, await result.Task);
+            int ran = 0, seen = 0, result = 0;
+            await AsyncHelper.RunAsync(() => { ran = 1; }, () => seen = ran);
+            await AsyncHelper.RunAsync(() => 6 * 7, r => result = r);
+            Assert.Equal(1, seen);
+            Assert.Equal(42, result);
             await Assert.ThrowsAsync<InvalidOperationException>(() => AsyncHelper.RunAsync(() => { throw new InvalidOperationException(); }, null));
         }
 
