@@ -25,7 +25,7 @@ namespace PushPlatform.Common.Util
                 if (key != null) dic[key.ToLower()] = HttpContext.Current.Request.QueryString[key];
             }
             // Rounded up so a partial last page counts: 21 records at 10 per page give 3 pages.
-            int pageCount = (int)Math.Ceiling((double)recordCount / (double)pageSize);
+            int pageCount = (int)Math.Ceiling((double)recordCount / pageSize);
             // Clamping happens before the empty-bar check, so with 0 records index becomes 0 here.
             if (index > pageCount) index = pageCount;
             else if (index < 1) index = 1;
@@ -129,7 +129,7 @@ namespace PushPlatform.Common.Util
             {
                 if (key != null) dic[key.ToLower()] = HttpContext.Current.Request.QueryString[key];
             }
-            int pageCount = (int)Math.Ceiling((double)recordCount / (double)pageSize);
+            int pageCount = (int)Math.Ceiling((double)recordCount / pageSize);
             // With 0 records pageCount is 0 and index ends up 0, which turns off both previous and
             // next links below.
             if (index > pageCount) index = pageCount;
@@ -169,16 +169,16 @@ namespace PushPlatform.Common.Util
 
             //上一页
             int prevPageIndex = index <= 1 ? 1 : index - 1;
-            // Jumps back ten pages, not five despite the name; from index 14 the target is 4, and
+            // Jumps back ten pages; from index 14 the target is 4, and
             // from 10 or less the button is disabled.
-            int prevFiveIndex = index <= 10 ? 1 : index - 10;
+            int prevTenIndex = index <= 10 ? 1 : index - 10;
             if (1 < index)
             {
                 // Ten pages back is offered only when a full ten-page jump stays at page 1 or
                 // above.
                 if (10 < index)
                 {
-                    sb.AppendLine("<li><a href=\"" + GetPageUrl(prevFiveIndex, dic) + "\" myPageIndex=\"" + prevFiveIndex + "\" ><i class=\"fa fa-angle-left\"></i><i class=\"fa fa-angle-left\"></i></a></li>");
+                    sb.AppendLine("<li><a href=\"" + GetPageUrl(prevTenIndex, dic) + "\" myPageIndex=\"" + prevTenIndex + "\" ><i class=\"fa fa-angle-left\"></i><i class=\"fa fa-angle-left\"></i></a></li>");
                 }
                 else
                 {
@@ -210,13 +210,13 @@ namespace PushPlatform.Common.Util
             int nextPageIndex = index < pageCount ? index + 1 : index;
             // Jumps forward ten pages; with 30 pages, index 15 goes to 25, and index 21 or more
             // disables the button.
-            int nextFiveIndex = index < (pageCount - 10) ? index + 10 : pageCount;
+            int nextTenIndex = index < (pageCount - 10) ? index + 10 : pageCount;
             if (index < pageCount)
             {
                 sb.AppendLine("<li><a href=\"" + GetPageUrl(nextPageIndex, dic) + "\"   myPageIndex=\"" + nextPageIndex + "\" ><i class=\"fa fa-angle-right\"></i></a></li>");
                 if (index <= (pageCount - 10))
                 {
-                    sb.AppendLine("<li><a href=\"" + GetPageUrl(nextFiveIndex, dic) + "\"   myPageIndex=\"" + nextFiveIndex + "\" ><i class=\"fa fa-angle-right\"></i><i class=\"fa fa-angle-right\"></i></a></li>");
+                    sb.AppendLine("<li><a href=\"" + GetPageUrl(nextTenIndex, dic) + "\"   myPageIndex=\"" + nextTenIndex + "\" ><i class=\"fa fa-angle-right\"></i><i class=\"fa fa-angle-right\"></i></a></li>");
                 }
                 else
                 {
@@ -249,7 +249,7 @@ namespace PushPlatform.Common.Util
             {
                 if (key != null) dic[key.ToLower()] = HttpContext.Current.Request.QueryString[key];
             }
-            int pageCount = (int)Math.Ceiling((double)recordCount / (double)pageSize);
+            int pageCount = (int)Math.Ceiling((double)recordCount / pageSize);
             if (index > pageCount) index = pageCount;
             else if (index < 1) index = 1;
 
@@ -287,12 +287,12 @@ namespace PushPlatform.Common.Util
 
             //上一页
             int prevPageIndex = index <= 1 ? 1 : index - 1;
-            int prevFiveIndex = index <= 10 ? 1 : index - 10;
+            int prevTenIndex = index <= 10 ? 1 : index - 10;
             if (1 < index)
             {
                 if (10 < index)
                 {
-                    sb.AppendLine("<li><a href=\"" + GetPageUrl(prevFiveIndex, dic) + "\" myPageIndex=\"" + prevFiveIndex + "\" ><i class=\"fa fa-angle-left\"></i><i class=\"fa fa-angle-left\"></i></a></li>");
+                    sb.AppendLine("<li><a href=\"" + GetPageUrl(prevTenIndex, dic) + "\" myPageIndex=\"" + prevTenIndex + "\" ><i class=\"fa fa-angle-left\"></i><i class=\"fa fa-angle-left\"></i></a></li>");
                 }
                 else
                 {
@@ -320,13 +320,13 @@ namespace PushPlatform.Common.Util
 
             //下一页
             int nextPageIndex = index < pageCount ? index + 1 : index;
-            int nextFiveIndex = index < (pageCount - 10) ? index + 10 : pageCount;
+            int nextTenIndex = index < (pageCount - 10) ? index + 10 : pageCount;
             if (index < pageCount)
             {
                 sb.AppendLine("<li><a href=\"" + GetPageUrl(nextPageIndex, dic) + "\"   myPageIndex=\"" + nextPageIndex + "\" ><i class=\"fa fa-angle-right\"></i></a></li>");
                 if (index <= (pageCount - 10))
                 {
-                    sb.AppendLine("<li><a href=\"" + GetPageUrl(nextFiveIndex, dic) + "\"   myPageIndex=\"" + nextFiveIndex + "\" ><i class=\"fa fa-angle-right\"></i><i class=\"fa fa-angle-right\"></i></a></li>");
+                    sb.AppendLine("<li><a href=\"" + GetPageUrl(nextTenIndex, dic) + "\"   myPageIndex=\"" + nextTenIndex + "\" ><i class=\"fa fa-angle-right\"></i><i class=\"fa fa-angle-right\"></i></a></li>");
                 }
                 else
                 {
@@ -364,7 +364,7 @@ namespace PushPlatform.Common.Util
             {
                 if (key != null) dic[key.ToLower()] = HttpContext.Current.Request.QueryString[key];
             }
-            int pageCount = (int)Math.Ceiling((double)recordCount / (double)pageSize);
+            int pageCount = (int)Math.Ceiling((double)recordCount / pageSize);
             if (index > pageCount) index = pageCount;
             else if (index < 1) index = 1;
             if (pageCount <= 1) return "";
@@ -424,7 +424,7 @@ namespace PushPlatform.Common.Util
                     actived = "class=\"active\"";
                 }
                 if (pageCount > 9 && index > 5 && i == beginPage) continue;
-                sb.AppendLine("<li " + actived + "><a href=\"javascript:void(0);\" onclick=\"Paging(" + (i) + ")\"  myPageIndex=\"" + i + "\" >" + i + "</a></li>");
+                sb.AppendLine("<li " + actived + "><a href=\"javascript:void(0);\" onclick=\"Paging(" + i + ")\"  myPageIndex=\"" + i + "\" >" + i + "</a></li>");
             }
 
             //下一页
@@ -459,7 +459,7 @@ namespace PushPlatform.Common.Util
             {
                 if (key != null) dic[key.ToLower()] = HttpContext.Current.Request.QueryString[key];
             }
-            int pageCount = (int)Math.Ceiling((double)recordCount / (double)pageSize);
+            int pageCount = (int)Math.Ceiling((double)recordCount / pageSize);
             if (index > pageCount) index = pageCount;
             else if (index < 1) index = 1;
             if (pageCount <= 1) return "";
@@ -520,7 +520,7 @@ namespace PushPlatform.Common.Util
                     actived = "class=\"active\"";
                 }
                 if (pageCount > 9 && index > 5 && i == beginPage) continue;
-                sb.AppendLine("<li " + actived + "><a href=\"javascript:void(0);\" onclick=\"Paging(" + (i) + ",'" + searchUrl + "','" + formID + "','" + modalID + "')\"  myPageIndex=\"" + i + "\" >" + i + "</a></li>");
+                sb.AppendLine("<li " + actived + "><a href=\"javascript:void(0);\" onclick=\"Paging(" + i + ",'" + searchUrl + "','" + formID + "','" + modalID + "')\"  myPageIndex=\"" + i + "\" >" + i + "</a></li>");
             }
 
             //下一页
