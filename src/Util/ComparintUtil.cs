@@ -8,13 +8,13 @@ namespace PushPlatform.Common.Util
     // 自定义函数，按类型里的某个属性去重
     public class ComparintUtil<T> : IEqualityComparer<T> where T : class, new()
     {
-        private string[] comparintFiledName = new string[] { };
+        private string[] compareFieldNames = new string[] { };
 
         public ComparintUtil() { }
 
-        public ComparintUtil(params string[] comparintFiledName)
+        public ComparintUtil(params string[] compareFieldNames)
         {
-            this.comparintFiledName = comparintFiledName;
+            this.compareFieldNames = compareFieldNames;
         }
 
         bool IEqualityComparer<T>.Equals(T x, T y)
@@ -23,7 +23,7 @@ namespace PushPlatform.Common.Util
             {
                 return x == y;
             }
-            if (comparintFiledName.Length == 0)
+            if (compareFieldNames.Length == 0)
             {
                 return x.Equals(y);
             }
@@ -35,20 +35,20 @@ namespace PushPlatform.Common.Util
 
                 Type yt = y.GetType();
 
-                foreach (string filedName in comparintFiledName)
+                foreach (string fieldName in compareFieldNames)
                 {
-                    var xgett = xt.GetProperties()
-                        .Where(p => p.Name.Equals(filedName))
+                    var xProperty = xt.GetProperties()
+                        .Where(p => p.Name.Equals(fieldName))
                         .FirstOrDefault();
 
-                    var ygett = yt.GetProperties()
-                        .Where(p => p.Name.Equals(filedName))
+                    var yProperty = yt.GetProperties()
+                        .Where(p => p.Name.Equals(fieldName))
                         .FirstOrDefault();
 
-                    eq = eq && xgett != null
-                        && ygett != null
-                        && Convert.ToString(xgett.GetValue(x, null))
-                        .Equals(Convert.ToString(ygett.GetValue(y, null)));
+                    eq = eq && xProperty != null
+                        && yProperty != null
+                        && Convert.ToString(xProperty.GetValue(x, null))
+                        .Equals(Convert.ToString(yProperty.GetValue(y, null)));
                 }
                 return eq;
             }
