@@ -14,15 +14,15 @@ namespace PushPlatform.Common.Util
         public static double GetScientificBaseNum(long number)
         {
             string scientific = number.ToString("E");
-            string tdmindstr = scientific.Substring(0, scientific.IndexOf("E"));
-            return Convert.ToDouble(tdmindstr);
+            string baseNumStr = scientific.Substring(0, scientific.IndexOf("E"));
+            return Convert.ToDouble(baseNumStr);
         }
 
         public static int GetScientificIndexNum(long number)
         {
             string scientific = number.ToString("E");
-            string tdmindstr = scientific.Substring(scientific.IndexOf("E") + 1);
-            return Convert.ToInt32((tdmindstr));
+            string indexNumStr = scientific.Substring(scientific.IndexOf("E") + 1);
+            return Convert.ToInt32(indexNumStr);
         }
 
         public static string CalcScientifiWithSymbol(string basenum, string indexnum)
@@ -40,7 +40,7 @@ namespace PushPlatform.Common.Util
             }
 
             if (double.TryParse(basenum, out dbasenum) && int.TryParse(indexnum, out indexnuminteger))
-                return symbol + ToScientific(dbasenum, indexnuminteger).ToString();
+                return symbol + ToScientific(dbasenum, indexnuminteger);
             else return "0";
         }
 
