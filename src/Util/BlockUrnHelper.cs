@@ -50,10 +50,10 @@ namespace PushPlatform.Common.Util
         /// <returns></returns>
         public double GetRandomResult(int randomSequence, int blockACount, int blockBcount, out double rndNum)
         {
-            double molecular = this.BlockSize / 2 + Math.Min(blockACount, blockBcount) - blockACount;
+            double numerator = this.BlockSize / 2 + Math.Min(blockACount, blockBcount) - blockACount;
             double denominator = this.BlockSize + 2 * Math.Min(blockACount, blockBcount) - (randomSequence - 1);
             rndNum = _RndNum;
-            return Math.Round(molecular / denominator, 3);
+            return Math.Round(numerator / denominator, 3);
         }
     }
 
