@@ -36,60 +36,51 @@ namespace PushPlatform.Common.Util
         public string GetResponse(string url, Object parametersObj, string method)
         {
             string ResponseStr = string.Empty;
-            string paramStr = string.Empty; ;
+            string paramStr = string.Empty;
 
             if (parametersObj != null)
                 paramStr = GetParamStr(parametersObj);
 
-            try
+            if (string.IsNullOrEmpty(url)) throw new Exception("url can not by empty");
+            method = method ?? "GET";
+            method = method.ToUpper();
+            if (method == "GET")
             {
-                if (string.IsNullOrEmpty(url)) throw new Exception("url can not by empty");
-                method = method ?? "GET";
-                method = method.ToUpper();
-                if (method == "GET")
+                if (url.EndsWith("?"))
+                    url += paramStr;
+                else
+                    url = url + "?" + paramStr;
+            }
+
+            System.Net.HttpWebRequest httpRequest = (System.Net.HttpWebRequest)WebRequest.Create(url);
+            httpRequest.Method = method;
+            httpRequest.KeepAlive = true;
+            httpRequest.Timeout = 50000;//50秒
+
+            if (method == "POST")
+            {
+                System.Net.ServicePointManager.Expect100Continue = false;
+                httpRequest.ContentType = "application/x-www-form-urlencoded";
+
+                byte[] bytes = Encoding.UTF8.GetBytes(paramStr);
+                httpRequest.ContentLength = bytes.Length;
+
+                using (Stream writeReqStream = httpRequest.GetRequestStream())
                 {
-                    if (url.EndsWith("?"))
-                        url += paramStr;
-                    else
-                        url = url + "?" + paramStr;
-                }
-
-                System.Net.HttpWebRequest httpRequest = (System.Net.HttpWebRequest)WebRequest.Create(url);
-                httpRequest.Method = method;
-                httpRequest.KeepAlive = true;
-                httpRequest.Timeout = 50000;//50秒
-
-                if (method == "POST")
-                {
-                    System.Net.ServicePointManager.Expect100Continue = false;
-                    httpRequest.ContentType = "application/x-www-form-urlencoded";
-
-                    System.Text.Encoding coding = System.Text.Encoding.UTF8;
-                    byte[] bytes = coding.GetBytes(paramStr);
-                    httpRequest.ContentLength = bytes.Length;
-
-                    using (Stream writeReqStream = httpRequest.GetRequestStream())
-                    {
-                        writeReqStream.Write(bytes, 0, bytes.Length);
-                    }
-                }
-
-                using (System.Net.HttpWebResponse respResult = (System.Net.HttpWebResponse)httpRequest.GetResponse())
-                {
-                    if (respResult.StatusCode != HttpStatusCode.OK)
-                    {
-                        System.Threading.Thread.Sleep(500);
-                    }
-                    Stream streamResult = respResult.GetResponseStream();
-                    ResponseStr = new StreamReader(streamResult, Encoding.UTF8).ReadToEnd();
-
-                    streamResult.Close();
-                    streamResult.Dispose();
+                    writeReqStream.Write(bytes, 0, bytes.Length);
                 }
             }
-            catch (Exception)
+
+            using (System.Net.HttpWebResponse respResult = (System.Net.HttpWebResponse)httpRequest.GetResponse())
             {
-                throw;
+                if (respResult.StatusCode != HttpStatusCode.OK)
+                {
+                    System.Threading.Thread.Sleep(500);
+                }
+                Stream streamResult = respResult.GetResponseStream();
+                ResponseStr = new StreamReader(streamResult, Encoding.UTF8).ReadToEnd();
+
+                streamResult.Close();
             }
             return ResponseStr;
         }
@@ -220,13 +211,11 @@ namespace PushPlatform.Common.Util
                 myStream = myResponse.GetResponseStream();
 
                 byte[] btContent = new byte[512];
-                int intSize = 0;
-
-                intSize = myStream.Read(btContent, 0, 512);
+                int intSize = myStream.Read(btContent, 0, btContent.Length);
                 while (intSize > 0)
                 {
                     fs.Write(btContent, 0, intSize);
-                    intSize = myStream.Read(btContent, 0, 512);
+                    intSize = myStream.Read(btContent, 0, btContent.Length);
                 }
                 //关闭流
                 fs.Close();
