@@ -17,8 +17,7 @@ namespace PushPlatform.Common.Util
                 expression += ";";
             string classname = "ExpressionCalculate";
             string methodname = "Calculate";
-            CompilerParameters compilerParams = null;
-            compilerParams = new CompilerParameters();
+            CompilerParameters compilerParams = new CompilerParameters();
             compilerParams.GenerateInMemory = true;
             CSharpCodeProvider csharpProvider = new CSharpCodeProvider();
             CompilerResults compilerResult = csharpProvider.CompileAssemblyFromSource(compilerParams,

@@ -58,7 +58,7 @@ namespace PushPlatform.Common.Util
         /// <returns></returns>
         public static bool Compare(this DateTime datetime1, DateTime datetime2)
         {
-            return DateTime.Compare(datetime1, datetime2) > 0 ? true : false;
+            return DateTime.Compare(datetime1, datetime2) > 0;
         }
         /// <summary>
         /// 得到两个日期差

@@ -50,7 +50,7 @@ namespace PushPlatform.Common.Util
         /// <returns></returns>
         public static bool CompareDate(DateTime dt1, DateTime dt2)
         {
-            return DateTime.Compare(dt1, dt2) > 0 ? true : false;
+            return DateTime.Compare(dt1, dt2) > 0;
         }
         /// <summary>
         /// 得到两个日期差

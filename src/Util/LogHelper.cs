@@ -42,7 +42,6 @@ namespace PushPlatform.Common.Util
             System.Diagnostics.StackTrace st = new System.Diagnostics.StackTrace(true);
             var sf = st.GetFrame(2);
             System.Reflection.MethodBase m = sf.GetMethod();
-            var i = st.GetFrame(2).GetFileLineNumber();
             StringBuilder sb = new StringBuilder(Environment.NewLine);
             sb.AppendLine("记录时间:{0}");
             sb.AppendLine("模块名:{1}");
@@ -52,7 +51,7 @@ namespace PushPlatform.Common.Util
             className = m.DeclaringType.Name;
             functionName = m.Name;
             // GetFileLineNumber gives 0 when no symbol file is available for that frame.
-            lineNumber = st.GetFrame(2).GetFileLineNumber().ToString();
+            lineNumber = sf.GetFileLineNumber().ToString();
             // This header becomes the start of the format string built in Error(Exception), so its
             // values must not contain braces or the second string.Format throws.
             string sta = string.Format(sb.ToString(), DateTime.Now, m.Module.Name, m.DeclaringType.Namespace, m.DeclaringType.Name, m.Name );

@@ -28,7 +28,7 @@ namespace PushPlatform.Common.Util
             // Rewind before reading back, otherwise Deserialize starts at the end of the stream
             // and fails.
             memoryStream.Position = 0;
-            return (binaryFormatter.Deserialize(memoryStream));
+            return binaryFormatter.Deserialize(memoryStream);
         }
 
         /// <summary>
