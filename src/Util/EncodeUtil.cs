@@ -32,19 +32,11 @@ namespace PushPlatform.Common.Util
         /// <returns></returns>
         public static string DecodeBase64(this string str)
         {
-            try
+            if (!string.IsNullOrEmpty(str))
             {
-                if (!string.IsNullOrEmpty(str))
-                {
-                    return Encoding.UTF8.GetString(Convert.FromBase64String(str));
-                }
-                return string.Empty;
-                
+                return Encoding.UTF8.GetString(Convert.FromBase64String(str));
             }
-            catch (Exception ex)
-            {
-                throw ex;
-            }
+            return string.Empty;
         }   
     }
 }

@@ -16,21 +16,14 @@ namespace PushPlatform.Common.Util
         /// Serializable or Serialize throws, and the caller must cast the returned object.
         /// </summary>
         public static object Clone(this object obj) {
-            try
-            {
-                //1、序列化 
-                MemoryStream stream = new MemoryStream();
-                BinaryFormatter formatter = new BinaryFormatter();
-                formatter.Serialize(stream, obj);
-                //最好把stream的位置设置一下，不然 反序列化的时候会抛出 试图加载格式不正确的程序 的相关异常 
-                stream.Position = 0;
-                //2、反序列化 
-                return formatter.Deserialize(stream);
-            }
-            catch (Exception ex)
-            {
-                throw ex;
-            }
+            //1、序列化 
+            MemoryStream stream = new MemoryStream();
+            BinaryFormatter formatter = new BinaryFormatter();
+            formatter.Serialize(stream, obj);
+            //最好把stream的位置设置一下，不然 反序列化的时候会抛出 试图加载格式不正确的程序 的相关异常 
+            stream.Position = 0;
+            //2、反序列化 
+            return formatter.Deserialize(stream);
         }
 
         /// <summary>
