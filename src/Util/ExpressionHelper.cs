@@ -23,8 +23,8 @@ namespace PushPlatform.Common.Util
             if (expression.IndexOf(";") < 0)
                 expression = expression + ";";
 
-            string name = "ExpressionCalculate";
-            string method = "Calculate";
+            string className = "ExpressionCalculate";
+            string methodName = "Calculate";
 
             CompilerParameters options = new CompilerParameters()
             {
@@ -32,7 +32,7 @@ namespace PushPlatform.Common.Util
             };
             CompilerResults result = new CSharpCodeProvider().CompileAssemblyFromSource(
                 options,string.Format("using System;sealed class {0}{{public {1} {2}(){{{3}}}}}",
-                name, typeof(T).FullName,method, expression));
+                className, typeof(T).FullName,methodName, expression));
 
             if (result.Errors.Count > 0)
             {
@@ -43,8 +43,8 @@ namespace PushPlatform.Common.Util
                 throw new Exception(message);
             }
 
-            instance = result.CompiledAssembly.CreateInstance(name);
-            this.method = instance.GetType().GetMethod(method);
+            instance = result.CompiledAssembly.CreateInstance(className);
+            this.method = instance.GetType().GetMethod(methodName);
         }
         /// <summary>
         /// 计算
